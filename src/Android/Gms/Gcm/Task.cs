@@ -284,6 +284,37 @@ namespace Android.Gms.Gcm {
 			}
 		}
 
+		[Register ("toBundle", "(Landroid/os/Bundle;)V", "GetToBundle_Landroid_os_Bundle_Handler")]
+		public virtual void ToBundle (Bundle bundle) {
+			if (id_toBundle_Landroid_os_Bundle_ == IntPtr.Zero)
+				id_toBundle_Landroid_os_Bundle_ = JNIEnv.GetMethodID (class_ref, "toBundle", "(Landroid/os/Bundle;)V");
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (bundle.Handle);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_toBundle_Landroid_os_Bundle_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "toBundle", "(Landroid/os/Bundle;)V"), __args);
+			} finally {
+			}
+		}
+
+		[Register ("writeToParcel", "(Landroid/os/Parcel;I)V", "GetWriteToParcel_Landroid_os_Parcel_IHandler")]
+		public virtual void WriteToParcel (Parcel parcel, ParcelableWriteFlags flags) {
+			if (id_writeToParcel_Landroid_os_Parcel_I == IntPtr.Zero)
+				id_writeToParcel_Landroid_os_Parcel_I = JNIEnv.GetMethodID (class_ref, "writeToParcel", "(Landroid/os/Parcel;I)V");
+			try {
+				JValue[] __args = new JValue [2];
+				__args [0] = new JValue (parcel.Handle);
+				__args [1] = new JValue ((int) flags);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_writeToParcel_Landroid_os_Parcel_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "writeToParcel", "(Landroid/os/Parcel;I)V"), __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_toBundle_Landroid_os_Bundle_;
 		static IntPtr id_toBundle_Landroid_os_Bundle_;
 
