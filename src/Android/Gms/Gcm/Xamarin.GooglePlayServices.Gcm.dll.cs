@@ -56,6 +56,30 @@ namespace Android.Gms.Gcm
 			: base (javaReference, transfer)
 		{
 		}
+
+		[Register (".ctor", "(Ljava/lang/String;)V", "")]
+		public unsafe TaskParams (string p0)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (Handle != IntPtr.Zero)
+				return;
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue[] __args = new JValue [1];
+				__args [0] = new JValue (native_p0);
+				if (GetType () != typeof (TaskParams)) {
+					SetHandle (JNIEnv.StartCreateInstance (GetType (), "(Ljava/lang/String;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (Handle, "(Ljava/lang/String;)V", __args);
+					return;
+				}
+				if (id_ctor_Ljava_lang_String_ == IntPtr.Zero)
+					id_ctor_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/lang/String;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 		static Delegate cb_getTag;
 #pragma warning disable 0169
 		/// <summary>
@@ -137,7 +161,7 @@ namespace Java.Interop {
 		{
 			if (package_com_google_android_gms_gcm_mappings == null) {
 				// Each entry pairs a Java name with a managed name separated by a colon. The Java
-				// nested-class separator "$" becomes "/" on the managed side, as in Task$Builder.
+				// nested-class separator "$" becomes "+" on the managed side, as in Task$Builder.
 				package_com_google_android_gms_gcm_mappings = new string[] {
 					"com/google/android/gms/gcm/GcmListenerService:Android.Gms.Gcm.GcmListenerService",
 					"com/google/android/gms/gcm/GcmNetworkManager:Android.Gms.Gcm.GcmNetworkManager",
@@ -147,7 +171,7 @@ namespace Java.Interop {
 					"com/google/android/gms/gcm/GoogleCloudMessaging:Android.Gms.Gcm.GoogleCloudMessaging",
 					"com/google/android/gms/gcm/PendingCallback:Android.Gms.Gcm.PendingCallback",
 					"com/google/android/gms/gcm/Task:Android.Gms.Gcm.Task",
-					"com/google/android/gms/gcm/Task$Builder:Android.Gms.Gcm.Task/Builder",
+					"com/google/android/gms/gcm/Task$Builder:Android.Gms.Gcm.Task+Builder",
 					"com/google/android/gms/gcm/TaskParams:Android.Gms.Gcm.TaskParams",
 				};
 			}
